@@ -1,0 +1,398 @@
+using LanmeVex.Controls;
+using LanmeVex.Models;
+using LanmeVex.Services;
+using LanmeVex.ViewModels;
+using FFImageLoading.Svg.Forms;
+using MarcTron.Plugin.Controls;
+using Plugin.VersionTracking;
+using Rg.Plugins.Popup.Extensions;
+using System.ComponentModel;
+using Xamanimation;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LanmeVex.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ExecuteTrainingPage : ContentPage
+    {
+        ExecuteTrainingViewModel ExecuteTrainingViewModel { get; set; }
+
+        ExecuteTrainingPage MyExecuteTrainingPage;
+        Grid ExecuteTrainingIni;
+        Label IndexSelectedLabel;
+        Label NumberOfContracts;
+        CarouselView carouselView;
+        SvgCachedImage Confetti;
+        Grid SwipeHelp;
+
+        public ExecuteTrainingPage()
+        {
+            
+            scalFact = TamañoPantalla.ScalingFactorWidht();
+            InitializeComponent();
+            // The user's preferred colour replaces the one from the app resources.
+            ExecuteTrainingIni.BackgroundColor = AppPreferences.GetColor(MyPreferences.ExecuteSecondaryColor);
+            MyExecuteTrainingPage.StyleId = MyExecuteTrainingPage.Title;
+        }
+
+        private void InitializeComponent()
+        {
+            MyExecuteTrainingPage = this;
+            Resources = new ResourceDictionary
+            {
+                { "itemTemplate", new DataTemplate(LoadItemTemplate) }
+            };
+
+            ExecuteTrainingIni = new Grid
+            {
+                BackgroundColor = (Color)StaticResource("ExecuteSecondaryColor"),
+                VerticalOptions = LayoutOptions.Start,
+                HorizontalOptions = LayoutOptions.Center,
+                RowSpacing = 0
+            };
+            ExecuteTrainingIni.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
+            ExecuteTrainingIni.RowDefinitions.Add(new RowDefinition { Height = 50 });
+
+            var trainingLayout = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.Start,
+                HorizontalOptions = LayoutOptions.Center
+            };
+
+            IndexSelectedLabel = new Label();
+            IndexSelectedLabel.SetBinding(Label.TextProperty, "IndexSelected");
+            IndexSelectedLabel.PropertyChanged += IndexSelectedLabel_PropertyChanged;
+            IndexSelectedLabel.IsVisible = false;
+            trainingLayout.Children.Add(IndexSelectedLabel);
+
+            NumberOfContracts = new Label();
+            NumberOfContracts.SetBinding(Label.TextProperty, "NumberOfContracts");
+            NumberOfContracts.IsVisible = false;
+            trainingLayout.Children.Add(NumberOfContracts);
+
+            carouselView = new CarouselView
+            {
+                IsScrollAnimated = true,
+                HorizontalScrollBarVisibility = ScrollBarVisibility.Never,
+                VerticalScrollBarVisibility = ScrollBarVisibility.Never
+            };
+            carouselView.SetBinding(ItemsView.ItemsSourceProperty, "Trains");
+            carouselView.ItemTemplate = new DataTemplate(LoadTrainTemplate);
+            trainingLayout.Children.Add(carouselView);
+
+            var cronoGrid = new Grid
+            {
+                BackgroundColor = (Color)StaticResource("ExecutePrimaryColor"),
+                VerticalOptions = LayoutOptions.EndAndExpand
+            };
+
+            var cronoLabel = new Label
+            {
+                Style = (Style)StaticResource("FontAlarmClock"),
+                BackgroundColor = Color.Black,
+                HeightRequest = 120,
+                FontSize = 60,
+                TextColor = Color.FromHex("#ABABAB"),
+                HorizontalTextAlignment = TextAlignment.Center,
+                VerticalTextAlignment = TextAlignment.Center,
+                Margin = new Thickness(0, 20),
+                FontAttributes = FontAttributes.Bold
+            };
+            cronoLabel.SetBinding(Label.TextProperty, "Crono", stringFormat: "{0:mm}:{0:ss}");
+            cronoGrid.Children.Add(cronoLabel);
+
+            var playFrame = new Frame
+            {
+                BackgroundColor = (Color)StaticResource("ExecutePrimaryColor"),
+                WidthRequest = 40,
+                HeightRequest = 40,
+                BorderColor = (Color)StaticResource("ExecutePrimaryColor"),
+                HasShadow = false,
+                HorizontalOptions = LayoutOptions.End,
+                VerticalOptions = LayoutOptions.End,
+                CornerRadius = 40,
+                Margin = new Thickness(0, 0, 10, 0)
+            };
+            cronoGrid.Children.Add(playFrame);
+
+            var playButton = new ImageButton
+            {
+                BackgroundColor = Color.Transparent,
+                BorderColor = Color.FromHex("#048EAC"),
+                CornerRadius = 40,
+                MinimumHeightRequest = 70,
+                MinimumWidthRequest = 70,
+                HorizontalOptions = LayoutOptions.End,
+                VerticalOptions = LayoutOptions.End,
+                WidthRequest = 70,
+                HeightRequest = 70,
+                Margin = new Thickness(0, 0, 15, 5)
+            };
+            playButton.SetBinding(ImageButton.CommandProperty, "StartCronoCommand");
+            playButton.SetBinding(ImageButton.SourceProperty, "ImagePlayButton");
+            cronoGrid.Children.Add(playButton);
+
+            var dragLayout = new StackLayout
+            {
+                HeightRequest = 30,
+                WidthRequest = 350,
+                HorizontalOptions = LayoutOptions.CenterAndExpand,
+                VerticalOptions = LayoutOptions.End
+            };
+            var swipeUp = new SwipeGestureRecognizer { Direction = SwipeDirection.Up };
+            swipeUp.SetBinding(SwipeGestureRecognizer.CommandProperty, "PreviewCommand");
+            dragLayout.GestureRecognizers.Add(swipeUp);
+            dragLayout.Children.Add(new Image
+            {
+                Source = "DragWhite",
+                HeightRequest = 35,
+                Margin = new Thickness(0, 0, 0, 0),
+                VerticalOptions = LayoutOptions.End,
+                HorizontalOptions = LayoutOptions.CenterAndExpand
+            });
+            cronoGrid.Children.Add(dragLayout);
+
+            trainingLayout.Children.Add(cronoGrid);
+            ExecuteTrainingIni.Children.Add(trainingLayout);
+
+            var adLayout = new StackLayout
+            {
+                HeightRequest = 50,
+                BackgroundColor = (Color)StaticResource("ExecutePrimaryColor")
+            };
+            Grid.SetRow(adLayout, 1);
+            var adGrid = new Grid
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.CenterAndExpand
+            };
+            var adView = new MTAdView
+            {
+                HeightRequest = 50,
+                WidthRequest = 500
+            };
+            adView.SetBinding(MTAdView.AdsIdProperty, "AdsIdWaiting");
+            adGrid.Children.Add(adView);
+            adLayout.Children.Add(adGrid);
+            ExecuteTrainingIni.Children.Add(adLayout);
+
+            Confetti = new SvgCachedImage
+            {
+                Source = "Confetti.gif",
+                HeightRequest = 600,
+                WidthRequest = 400,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                VerticalOptions = LayoutOptions.StartAndExpand,
+                Aspect = Aspect.Fill
+            };
+            Confetti.SetBinding(IsVisibleProperty, "ConfettiVisibility");
+            ExecuteTrainingIni.Children.Add(Confetti);
+
+            SwipeHelp = new Grid { BackgroundColor = Color.Transparent };
+            SwipeHelp.SetBinding(IsVisibleProperty, "SwipeHelpVisibility");
+            SwipeHelp.Opacity = 0;
+            SwipeHelp.PropertyChanged += SwipeHelp_PropertyChanged;
+            SwipeHelp.VerticalOptions = LayoutOptions.FillAndExpand;
+            SwipeHelp.HorizontalOptions = LayoutOptions.FillAndExpand;
+            SwipeHelp.Behaviors.Add(new BeginAnimationBehavior
+            {
+                Animation = new StoryBoard
+                {
+                    Animations =
+                    {
+                        new FadeInAnimation { Duration = "200" },
+                        new FadeToAnimation { Opacity = 0, Delay = 3000, Duration = "800" }
+                    }
+                }
+            });
+
+            var leftHelp = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.StartAndExpand,
+                Orientation = StackOrientation.Horizontal
+            };
+            leftHelp.Children.Add(new Image { Source = "LeftOrange.png", HeightRequest = 50, WidthRequest = 50 });
+            var touchLeft = new Image
+            {
+                Source = "TouchOrange.png",
+                HeightRequest = 80,
+                WidthRequest = 80,
+                TranslationX = -5,
+                Rotation = 0
+            };
+            touchLeft.Behaviors.Add(new BeginAnimationBehavior
+            {
+                Animation = new StoryBoard
+                {
+                    RepeatForever = true,
+                    Animations =
+                    {
+                        new RotateToAnimation { Rotation = -20, Duration = "100" },
+                        new TranslateToAnimation { TranslateX = -30, Duration = "600" },
+                        new FadeOutAnimation { Duration = "0" },
+                        new RotateToAnimation { Rotation = 0, Duration = "100" },
+                        new TranslateToAnimation { TranslateX = 0, Duration = "100" },
+                        new FadeInAnimation { Delay = 900, Duration = "0" }
+                    }
+                }
+            });
+            leftHelp.Children.Add(touchLeft);
+            SwipeHelp.Children.Add(leftHelp);
+
+            var rightHelp = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.EndAndExpand,
+                Orientation = StackOrientation.Horizontal
+            };
+            var touchRight = new Image
+            {
+                Source = "TouchOrange.png",
+                HeightRequest = 80,
+                WidthRequest = 80,
+                TranslationX = -5,
+                Rotation = 0,
+                Opacity = 0
+            };
+            touchRight.Behaviors.Add(new BeginAnimationBehavior
+            {
+                Animation = new StoryBoard
+                {
+                    RepeatForever = true,
+                    Animations =
+                    {
+                        new FadeInAnimation { Delay = 900, Duration = "0" },
+                        new RotateToAnimation { Rotation = 20, Duration = "100" },
+                        new TranslateToAnimation { TranslateX = 30, Duration = "600" },
+                        new FadeOutAnimation { Duration = "0" },
+                        new RotateToAnimation { Rotation = 0, Duration = "100" },
+                        new TranslateToAnimation { TranslateX = 0, Duration = "100" }
+                    }
+                }
+            });
+            rightHelp.Children.Add(touchRight);
+            rightHelp.Children.Add(new Image { Source = "RightOrange.png", HeightRequest = 50, WidthRequest = 50 });
+            SwipeHelp.Children.Add(rightHelp);
+
+            var upHelp = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.End,
+                HorizontalOptions = LayoutOptions.Center
+            };
+            var upGrid = new Grid
+            {
+                VerticalOptions = LayoutOptions.End,
+                HorizontalOptions = LayoutOptions.Center
+            };
+            var touchUp = new Image
+            {
+                Source = "TouchOrange.png",
+                HeightRequest = 80,
+                WidthRequest = 80,
+                Rotation = 90,
+                HorizontalOptions = LayoutOptions.Center,
+                Margin = new Thickness(0, 0, 120, 0)
+            };
+            touchUp.Behaviors.Add(new BeginAnimationBehavior
+            {
+                Animation = new StoryBoard
+                {
+                    RepeatForever = true,
+                    Animations =
+                    {
+                        new RotateToAnimation { Rotation = 70, Duration = "100" },
+                        new TranslateToAnimation { TranslateY = -30, Duration = "800" },
+                        new RotateToAnimation { Rotation = 90, Duration = "100" },
+                        new TranslateToAnimation { TranslateY = 0, Duration = "100" }
+                    }
+                }
+            });
+            upGrid.Children.Add(touchUp);
+            upGrid.Children.Add(new Image
+            {
+                Source = "UpOrange.png",
+                HeightRequest = 50,
+                WidthRequest = 50,
+                HorizontalOptions = LayoutOptions.Center
+            });
+            upHelp.Children.Add(upGrid);
+            SwipeHelp.Children.Add(upHelp);
+
+            ExecuteTrainingIni.Children.Add(SwipeHelp);
+
+            Content = ExecuteTrainingIni;
+        }
+
+        static object StaticResource(string key)
+        {
+            // A key missing from the application resources throws here.
+            return Application.Current.Resources[key];
+        }
+
+        private void IndexSelectedLabel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName.Equals("Text"))
+            {
+                // Empty text is skipped, such as before the binding context is set.
+                if (IndexSelectedLabel.Text != "")
+                {
+                    int IndexValue = int.Parse(IndexSelectedLabel.Text);
+                    var NumberValue = int.Parse(NumberOfContracts.Text);
+                    // The carousel position is the selected index shifted by NumberOfContracts,
+                    // e.g. index 2 with 3 gives item 5. Both labels must hold integers here or
+                    // int.Parse throws.
+                    carouselView.ScrollTo(IndexValue + NumberValue, animate: true);
+                }
+            }
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            // Returning true swallows the hardware back button, so leaving goes only through the
+            // confirmation in btnBack_Clicked.
+            return true;
+        }
+
+        protected async void btnBack_Clicked(object sender, System.EventArgs e)
+        {
+           bool CloseAlert = await DisplayAlert(AppLanguage.GetAlert(), AppLanguage.CloseTraining(), AppLanguage.Yes(), AppLanguage.Cancel());
+            if(CloseAlert == true)
+            {
+                await Navigation.PopModalAsync(true);
+                
+            }
+        }
+
+        double scalFact;
+
+        private void SwipeHelp_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(SwipeHelp.IsVisible))
+            {
+                {
+                    // Code for visibility property changed event
+                    if (SwipeHelp.IsVisible == true)
+                    {
+                        // Setting "1" before "0" guarantees a Text change even when it already
+                        // reads "0", so the handler fires and the carousel returns to the start.
+                        IndexSelectedLabel.Text = "1";
+                        IndexSelectedLabel.Text = "0";
+                    }
+                }
+            }
+        }
+        protected override void OnAppearing()
+        {
+
+            // The view model is created only once, so the page keeps its state when it reappears.
+            if(ExecuteTrainingViewModel == null)
+            {
+                ExecuteTrainingViewModel = new ExecuteTrainingViewModel(Navigation);
+                this.BindingContext = ExecuteTrainingViewModel;
+            }
+            
+        }
+    }
+}
