@@ -296,7 +296,7 @@ namespace LanmeVex.ViewModels
             // List position matches the exercise type ids used in this class, where "2" is pull up
             // hold and "3" is dead hang to. Reordering these entries breaks that match.
             ExerciseTypeList = new ObservableCollection<string>(new List<string>
-            {AppResource.PullUps,AppResource.DeadHang,AppResource.PullUpHold,AppResource.DeadHangTo});
+            {AppResource.DeadHang,AppResource.PullUps,AppResource.PullUpHold,AppResource.DeadHangTo});
             HoldTypeList = new ObservableCollection<string>(new List<string> {
             AppResource.Bar,
             AppResource.Crimp + " 1'5",

@@ -4,8 +4,6 @@ using LanmeVex.Services;
 using LanmeVex.ViewModels;
 using FFImageLoading.Svg.Forms;
 using MarcTron.Plugin.Controls;
-using Plugin.VersionTracking;
-using Rg.Plugins.Popup.Extensions;
 using System.ComponentModel;
 using Xamanimation;
 using Xamarin.Forms;
@@ -13,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LanmeVex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExecuteTrainingPage : ContentPage
     {
         ExecuteTrainingViewModel ExecuteTrainingViewModel { get; set; }
@@ -26,22 +23,12 @@ namespace LanmeVex.Views
         SvgCachedImage Confetti;
         Grid SwipeHelp;
 
-        public ExecuteTrainingPage()
-        {
-            
-            scalFact = TamañoPantalla.ScalingFactorWidht();
-            InitializeComponent();
-            // The user's preferred colour replaces the one from the app resources.
-            ExecuteTrainingIni.BackgroundColor = AppPreferences.GetColor(MyPreferences.ExecuteSecondaryColor);
-            MyExecuteTrainingPage.StyleId = MyExecuteTrainingPage.Title;
-        }
-
         private void InitializeComponent()
         {
             MyExecuteTrainingPage = this;
             Resources = new ResourceDictionary
             {
-                { "itemTemplate", new DataTemplate(LoadItemTemplate) }
+                { "itemTemplate", new DataTemplate(CreateExerciseCell) }
             };
 
             ExecuteTrainingIni = new Grid
@@ -78,7 +65,7 @@ namespace LanmeVex.Views
                 VerticalScrollBarVisibility = ScrollBarVisibility.Never
             };
             carouselView.SetBinding(ItemsView.ItemsSourceProperty, "Trains");
-            carouselView.ItemTemplate = new DataTemplate(LoadTrainTemplate);
+            carouselView.ItemTemplate = new DataTemplate(LoadExerciseListTemplate);
             trainingLayout.Children.Add(carouselView);
 
             var cronoGrid = new Grid
@@ -331,68 +318,7 @@ namespace LanmeVex.Views
             return Application.Current.Resources[key];
         }
 
-        private void IndexSelectedLabel_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName.Equals("Text"))
-            {
-                // Empty text is skipped, such as before the binding context is set.
-                if (IndexSelectedLabel.Text != "")
-                {
-                    int IndexValue = int.Parse(IndexSelectedLabel.Text);
-                    var NumberValue = int.Parse(NumberOfContracts.Text);
-                    // The carousel position is the selected index shifted by NumberOfContracts,
-                    // e.g. index 2 with 3 gives item 5. Both labels must hold integers here or
-                    // int.Parse throws.
-                    carouselView.ScrollTo(IndexValue + NumberValue, animate: true);
-                }
-            }
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            // Returning true swallows the hardware back button, so leaving goes only through the
-            // confirmation in btnBack_Clicked.
-            return true;
-        }
-
-        protected async void btnBack_Clicked(object sender, System.EventArgs e)
-        {
-           bool CloseAlert = await DisplayAlert(AppLanguage.GetAlert(), AppLanguage.CloseTraining(), AppLanguage.Yes(), AppLanguage.Cancel());
-            if(CloseAlert == true)
-            {
-                await Navigation.PopModalAsync(true);
-                
-            }
-        }
-
         double scalFact;
 
-        private void SwipeHelp_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == nameof(SwipeHelp.IsVisible))
-            {
-                {
-                    // Code for visibility property changed event
-                    if (SwipeHelp.IsVisible == true)
-                    {
-                        // Setting "1" before "0" guarantees a Text change even when it already
-                        // reads "0", so the handler fires and the carousel returns to the start.
-                        IndexSelectedLabel.Text = "1";
-                        IndexSelectedLabel.Text = "0";
-                    }
-                }
-            }
-        }
-        protected override void OnAppearing()
-        {
-
-            // The view model is created only once, so the page keeps its state when it reappears.
-            if(ExecuteTrainingViewModel == null)
-            {
-                ExecuteTrainingViewModel = new ExecuteTrainingViewModel(Navigation);
-                this.BindingContext = ExecuteTrainingViewModel;
-            }
-            
-        }
     }
 }

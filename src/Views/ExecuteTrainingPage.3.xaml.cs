@@ -1,4 +1,3 @@
-using LanmeVex.Maverick;
 using LanmeVex.Services;
 using LanmeVex.ViewModels;
 using FFImageLoading.Forms;
@@ -7,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LanmeVex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExecuteTrainingPage : ContentPage
     {
         private object LoadExerciseListTemplate()
@@ -172,7 +170,7 @@ namespace LanmeVex.Views
                 HasUnevenRows = true
             };
             listExercises.SetBinding(ListView.ItemsSourceProperty, "Exercises");
-            listExercises.ItemTemplate = new DataTemplate(LoadExerciseItemTemplate);
+            listExercises.ItemTemplate = new DataTemplate(CreateExerciseCell);
             content.Children.Add(listExercises);
 
             // The finish container is added after the content to the same grid cell, so it draws

@@ -1,4 +1,3 @@
-using LanmeVex.Views.LocalizeExercisesViews;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using LanmeVex.ViewModels.PopUps;
-using Rg.Plugins.Popup.Extensions;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
