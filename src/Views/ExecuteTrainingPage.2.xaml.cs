@@ -7,6 +7,7 @@ using MarcTron.Plugin.Controls;
 using System.ComponentModel;
 using Xamanimation;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace LanmeVex.Views
@@ -56,6 +57,9 @@ namespace LanmeVex.Views
             NumberOfContracts = new Label();
             NumberOfContracts.SetBinding(Label.TextProperty, "NumberOfContracts");
             NumberOfContracts.IsVisible = false;
+            // The minute template finds this label by its name, as the XAML's x:Name gave it.
+            NameScope.SetNameScope(this, new NameScope());
+            NameScope.GetNameScope(this).RegisterName(nameof(NumberOfContracts), NumberOfContracts);
             trainingLayout.Children.Add(NumberOfContracts);
 
             carouselView = new CarouselView
