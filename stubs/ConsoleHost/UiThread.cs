@@ -95,10 +95,12 @@ namespace ConsoleHost
             while (true)
             {
                 long before = WaitIdle();
+                long poolBefore = ThreadPool.CompletedWorkItemCount;
                 Thread.Sleep(30);
                 lock (gate)
                 {
-                    if (!busy && queue.Count == 0 && done == before)
+                    if (!busy && queue.Count == 0 && done == before
+                        && ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == poolBefore)
                         return;
                 }
             }

@@ -17,8 +17,7 @@ namespace Syncfusion.XForms.Buttons
 
     /// <summary>
     /// A horizontal StackLayout whose children are the chips of its Items, so they take the
-    /// group's BindingContext. An item that is an SfChip is shown as it is; any other item gets a
-    /// chip whose text is the item's DisplayMemberPath (or the item itself).
+    /// group's BindingContext.
     /// </summary>
     [ContentProperty(nameof(Items))]
     public class SfChipGroup : StackLayout
@@ -28,8 +27,7 @@ namespace Syncfusion.XForms.Buttons
                 propertyChanged: OnSelectedItemChanged);
 
         public static readonly BindableProperty DisplayMemberPathProperty =
-            BindableProperty.Create(nameof(DisplayMemberPath), typeof(string), typeof(SfChipGroup), null,
-                propertyChanged: (b, o, n) => ((SfChipGroup)b).ShowItems());
+            BindableProperty.Create(nameof(DisplayMemberPath), typeof(string), typeof(SfChipGroup), null);
 
         public static readonly BindableProperty TypeProperty =
             BindableProperty.Create(nameof(Type), typeof(ChipGroupType), typeof(SfChipGroup), ChipGroupType.Choice);
@@ -130,18 +128,11 @@ namespace Syncfusion.XForms.Buttons
 
             foreach (var item in Items)
             {
-                var chip = item as SfChip ?? CreateChip(item);
+                var chip = (SfChip)item;
                 chip.Clicked += OnChipClicked;
                 Children.Add(chip);
             }
             UpdateChips();
-        }
-
-        SfChip CreateChip(object item)
-        {
-            var chip = new SfChip { BindingContext = item };
-            chip.SetBinding(Button.TextProperty, string.IsNullOrEmpty(DisplayMemberPath) ? "." : DisplayMemberPath);
-            return chip;
         }
 
         void OnChipClicked(object sender, EventArgs e)
