@@ -1,5 +1,5 @@
-// Part of the stand-in for the phone: the platform's side of Page.DisplayAlert, DisplayPromptAsync
-// and DisplayActionSheet. Forms sends them through MessagingCenter; they stay open until answered.
+// Part of the stand-in for the phone: the platform's side of Page.DisplayAlert and
+// DisplayPromptAsync. Forms sends them through MessagingCenter; they stay open until answered.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using Xamarin.Forms.Internals;
 
 namespace ConsoleHost
 {
-    /// <summary>An open alert, prompt or action sheet.</summary>
+    /// <summary>An open alert or prompt.</summary>
     public sealed class Dialog
     {
         readonly Func<string, bool> answer;
@@ -41,7 +41,6 @@ namespace ConsoleHost
         {
             MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, args) => Add(Alert(args)));
             MessagingCenter.Subscribe<Page, PromptArguments>(subscriber, Page.PromptSignalName, (page, args) => Add(Prompt(args)));
-            MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, Page.ActionSheetSignalName, (page, args) => Add(ActionSheet(args)));
         }
 
         /// <summary>Answers the top dialog; returns what went wrong, or null.</summary>
@@ -94,28 +93,6 @@ namespace ConsoleHost
             return new Dialog($"[prompt] {args.Title}: {args.Message}{shown}{placeholder}  [{args.Accept}] [{args.Cancel}]  (answer TEXT; answer alone cancels)", text =>
             {
                 args.SetResult(text == "" ? null : text);
-                return true;
-            });
-        }
-
-        static Dialog ActionSheet(ActionSheetArguments args)
-        {
-            var choices = new List<string>();
-            if (args.Destruction != null)
-                choices.Add(args.Destruction);
-            choices.AddRange(args.Buttons ?? Enumerable.Empty<string>());
-            string list = string.Join("  ", choices.Select((c, i) => $"{i + 1}) {c}"));
-            string cancel = args.Cancel == null ? "" : $"  [{args.Cancel}]";
-            return new Dialog($"[choice] {args.Title}: {list}{cancel}  (answer N or no)", text =>
-            {
-                if (int.TryParse(text, out int n) && n >= 1 && n <= choices.Count)
-                    args.SetResult(choices[n - 1]);
-                else if (choices.Contains(text))
-                    args.SetResult(text);
-                else if (Is(text, "no", args.Cancel))
-                    args.SetResult(args.Cancel);
-                else
-                    return false;
                 return true;
             });
         }

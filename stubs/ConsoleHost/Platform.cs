@@ -25,7 +25,7 @@ namespace ConsoleHost
         /// <summary>Raised on the UI thread each time it has run all the work posted to it.</summary>
         public static event Action Idle;
 
-        /// <summary>The open alerts, prompts and action sheets, oldest first.</summary>
+        /// <summary>The open alerts and prompts, oldest first.</summary>
         public static IReadOnlyList<Dialog> Dialogs => DialogCenter.Open;
 
         public static bool IsUiThread => ui != null && ui.IsCurrent;

@@ -1,6 +1,5 @@
 // Part of the stand-in for the phone: what a phone's list renderers do with ListView,
-// CollectionView and CarouselView items: create each item's view from the ItemTemplate (or its
-// DataTemplateSelector) with the item as BindingContext and the list as Parent. The views are
+// CollectionView and CarouselView items: create each item's view from the ItemTemplate with the item as BindingContext and the list as Parent. The views are
 // kept until the list's ItemsSource or template changes, so the items shown stay the same objects.
 using System;
 using System.Collections;
@@ -75,8 +74,6 @@ namespace ConsoleHost
             Element Create(object item)
             {
                 var template = ItemTemplate(list);
-                if (template is DataTemplateSelector selector)
-                    template = selector.SelectTemplate(item, list);
 
                 Element view;
                 try

@@ -87,37 +87,9 @@ namespace ConsoleHost
                 case ImageButton imageButton:
                     imageButton.SendClicked();
                     return null;
-                case Switch toggle:
-                    toggle.IsToggled = !toggle.IsToggled;
-                    return null;
-                case CheckBox check:
-                    check.IsChecked = !check.IsChecked;
-                    return null;
-                case ItemView item:
-                    return TapItem(item);
                 case View view when view.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
                     foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
                         tap.SendTapped(view);
-                    return null;
-                default:
-                    return "that can't be tapped";
-            }
-        }
-
-        // A row or item of a list: a tap selects it.
-        static string TapItem(ItemView item)
-        {
-            switch (item.View.Parent)
-            {
-                case ListView list:
-                    list.NotifyRowTapped(item.Index, (Cell)item.View);
-                    return null;
-                case SelectableItemsView selectable when selectable.SelectionMode == SelectionMode.Multiple:
-                    if (!selectable.SelectedItems.Remove(item.Item))
-                        selectable.SelectedItems.Add(item.Item);
-                    return null;
-                case SelectableItemsView selectable:
-                    selectable.SelectedItem = item.Item;
                     return null;
                 default:
                     return "that can't be tapped";

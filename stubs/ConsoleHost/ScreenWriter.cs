@@ -125,11 +125,9 @@ namespace ConsoleHost
         void WriteListView(ListView list, string indent, double opacity)
         {
             WriteHeader(list.HeaderElement, indent, opacity);
-            bool tappable = list.SelectionMode != ListViewSelectionMode.None;
             foreach (var row in items.Get(list))
             {
-                string selected = row.Item != null && Equals(row.Item, list.SelectedItem) ? " (selected)" : "";
-                Line(indent, tappable ? row : null, $"• row {row.Index + 1}{selected}", null, opacity);
+                Line(indent, null, $"• row {row.Index + 1}", null, opacity);
                 WriteCell((Cell)row.View, indent + "  ", opacity);
             }
             WriteHeader(list.FooterElement, indent, opacity);
@@ -142,16 +140,6 @@ namespace ConsoleHost
                 case ViewCell viewCell:
                     Walk(viewCell.View, indent, opacity);
                     break;
-                case TextCell textCell:
-                    string detail = string.IsNullOrEmpty(textCell.Detail) ? "" : " — " + textCell.Detail;
-                    Line(indent, null, textCell.Text + detail, null, opacity);
-                    break;
-                case SwitchCell switchCell:
-                    Line(indent, null, $"{switchCell.Text}: {(switchCell.On ? "on" : "off")}", null, opacity);
-                    break;
-                case EntryCell entryCell:
-                    Line(indent, null, $"{entryCell.Label} {entryCell.Text}", null, opacity);
-                    break;
                 default:
                     Line(indent, null, $"<{cell.GetType().Name}>", null, opacity);
                     break;
@@ -162,14 +150,10 @@ namespace ConsoleHost
         {
             var structured = view as StructuredItemsView;
             WriteHeader(structured?.Header, indent, opacity);
-            var selectable = view as SelectableItemsView;
-            bool tappable = selectable != null && selectable.SelectionMode != SelectionMode.None;
             var all = items.Get(view);
             foreach (var item in all)
             {
-                bool isSelected = selectable != null && item.Item != null
-                    && (Equals(item.Item, selectable.SelectedItem) || (selectable.SelectedItems?.Contains(item.Item) ?? false));
-                Line(indent, tappable ? item : null, $"• item {item.Index + 1}{(isSelected ? " (selected)" : "")}", null, opacity);
+                Line(indent, null, $"• item {item.Index + 1}", null, opacity);
                 Walk(item.View, indent + "  ", opacity);
             }
             if (all.Count == 0)
@@ -226,16 +210,9 @@ namespace ConsoleHost
             {
                 case Label label:
                     actionable = false;
-                    string labelText = label.FormattedText != null
-                        ? string.Concat(label.FormattedText.Spans.Select(s => s.Text))
-                        : label.Text;
-                    return string.IsNullOrEmpty(labelText) ? null : labelText;
+                    return string.IsNullOrEmpty(label.Text) ? null : label.Text;
                 case Entry entry:
-                    return "entry: " + InputText(entry.Text, entry.Placeholder, entry.IsPassword);
-                case Editor editor:
-                    return "editor: " + InputText(editor.Text, editor.Placeholder, false);
-                case SearchBar search:
-                    return "search: " + InputText(search.Text, search.Placeholder, false);
+                    return "entry: " + InputText(entry.Text, entry.Placeholder);
                 case Button button:
                     string buttonText = !string.IsNullOrEmpty(button.Text) ? button.Text : ImageName(button.ImageSource);
                     return $"{Kind(button, typeof(Button), "button")}: {buttonText}";
@@ -245,10 +222,6 @@ namespace ConsoleHost
                     string title = string.IsNullOrEmpty(picker.Title) ? "" : $" \"{picker.Title}\"";
                     var choices = picker.Items.Select((item, i) => $"{i}:{item}{(i == picker.SelectedIndex ? " (selected)" : "")}");
                     return $"picker{title}: {string.Join(" | ", choices)}";
-                case Switch toggle:
-                    return "switch: " + (toggle.IsToggled ? "on" : "off");
-                case CheckBox check:
-                    return "checkbox: " + (check.IsChecked ? "checked" : "unchecked");
             }
 
             actionable = false;
@@ -256,20 +229,6 @@ namespace ConsoleHost
             {
                 case Image image:
                     return $"{Kind(image, typeof(Image), "image")}: {ImageName(image.Source)}";
-                case DatePicker date:
-                    return "date: " + date.Date.ToString(date.Format);
-                case TimePicker time:
-                    return "time: " + time.Time;
-                case Slider slider:
-                    return $"slider: {slider.Value}";
-                case Stepper stepper:
-                    return $"stepper: {stepper.Value}";
-                case ProgressBar progress:
-                    return $"progress: {progress.Progress:P0}";
-                case ActivityIndicator activity:
-                    return activity.IsRunning ? "(busy)" : null;
-                case IndicatorView indicator:
-                    return $"indicator: {indicator.Position + 1} of {indicator.Count}";
                 case BoxView _:
                     return null;
             }
@@ -289,10 +248,10 @@ namespace ConsoleHost
             return element.GetType() == baseType ? name : element.GetType().Name;
         }
 
-        static string InputText(string value, string placeholder, bool password)
+        static string InputText(string value, string placeholder)
         {
             if (!string.IsNullOrEmpty(value))
-                return password ? new string('*', value.Length) : $"\"{value}\"";
+                return $"\"{value}\"";
             return string.IsNullOrEmpty(placeholder) ? "\"\"" : $"({placeholder})";
         }
 

@@ -68,6 +68,7 @@ namespace LanmeVex.Tests
             Assert.IsType<ExecuteTrainingPage>(app.Page<ExecuteTrainingPage>());
             Assert.Contains("8'' dead hang on Bar", app.Text);
             Assert.Contains("/2", app.Text);
+            Assert.Contains("UpOrange.png", app.Text);
 
             Assert.Contains("[sound] StartTraining.mp3", app.Tap("Play.png"));
             Assert.Contains("Pause.png", app.Text);
@@ -84,6 +85,7 @@ namespace LanmeVex.Tests
             // The minute changes at 60 s; the closing hold then counts up while the clock runs.
             app.Wait(57);
             Assert.Contains("01:00", app.Text);
+            Assert.DoesNotContain("UpOrange.png", app.Text);
             Assert.Contains("item 2 of 2", app.Text);
             Assert.Contains("8''", app.Text);
             app.Wait(4);
