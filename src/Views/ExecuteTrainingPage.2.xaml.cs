@@ -14,8 +14,6 @@ namespace LanmeVex.Views
 {
     public partial class ExecuteTrainingPage : ContentPage
     {
-        ExecuteTrainingViewModel ExecuteTrainingViewModel { get; set; }
-
         ExecuteTrainingPage MyExecuteTrainingPage;
         Grid ExecuteTrainingIni;
         Label IndexSelectedLabel;
@@ -321,8 +319,6 @@ namespace LanmeVex.Views
             // A key missing from the application resources throws here.
             return Application.Current.Resources[key];
         }
-
-        double scalFact;
 
     }
 }
