@@ -28,11 +28,6 @@ namespace ConsoleHost
         /// <summary>The open alerts and prompts, oldest first.</summary>
         public static IReadOnlyList<Dialog> Dialogs => DialogCenter.Open;
 
-        public static bool IsUiThread => ui != null && ui.IsCurrent;
-
-        /// <summary>How long the timers have run: their clock moves only in Wait.</summary>
-        public static TimeSpan Clock => Ui.Now;
-
         internal static UiThread Ui => ui ?? throw new InvalidOperationException("Call Platform.Init() first.");
 
         /// <summary>Sets up the platform once; later calls do nothing.</summary>
@@ -96,30 +91,6 @@ namespace ConsoleHost
             T result = default;
             Ui.Invoke(() => result = function());
             return result;
-        }
-
-        /// <summary>
-        /// Starts the work on the UI thread, lets it finish there and rethrows its exception.
-        /// Work that waits for a timer or a dialog's answer doesn't finish: that times out.
-        /// </summary>
-        public static void Run(Func<Task> work, TimeSpan? timeout = null)
-        {
-            Run<object>(async () => { await work(); return null; }, timeout);
-        }
-
-        public static T Run<T>(Func<Task<T>> work, TimeSpan? timeout = null)
-        {
-            Task<T> task = Invoke(work);
-            Drain();
-            if (!task.IsCompleted)
-            {
-                if (IsUiThread)
-                    throw new InvalidOperationException("The work waits for something the UI thread would have to do.");
-                if (!task.Wait(timeout ?? TimeSpan.FromSeconds(30)))
-                    throw new TimeoutException("The work on the UI thread did not finish.");
-                Drain();
-            }
-            return task.GetAwaiter().GetResult();
         }
 
         /// <summary>Waits until the UI thread has run the work posted to it (timers don't fire).</summary>

@@ -38,11 +38,6 @@ namespace ConsoleHost
 
         public bool IsCurrent => Thread.CurrentThread == thread;
 
-        public TimeSpan Now
-        {
-            get { lock (gate) return Clock(); }
-        }
-
         public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
 
         public override void Send(SendOrPostCallback d, object state) => Invoke(() => d(state));
