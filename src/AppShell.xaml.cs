@@ -19,9 +19,9 @@ namespace LanmeVex
             }
             else
             {
-                // Saves the device's two-letter code, so later starts take the saved-language
-                // branch.
-                UserSettings.Language = Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName;
+                // Saves the two-letter code of the device's display language, so later starts take
+                // the saved-language branch.
+                UserSettings.Language = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
             }
             // Runs after the culture is set, so the XAML's translated titles are built in the
             // chosen language.

@@ -862,7 +862,7 @@ namespace LanmeVex.Data
                                 ExerciseType = new ExerciseType
                                 {
                                     HoldTypeId = 1,
-                                    HoldType = $"{AppResource.Crimp} 3.5",
+                                    HoldType = $"{AppResource.Crimp} 1.5",
                                     Repetitions = 3
                                 }
                             }

@@ -62,12 +62,12 @@ namespace LanmeVex.Models
 
         private bool GetNewExerciseVisible()
         {
-            // More than two exercises hides the add button. Otherwise the first exercise is read,
-            // which throws on an empty list; a block that starts with a pull-up hold takes no
-            // further exercises.
+            // More than two exercises hides the add button. Otherwise the first exercise is read;
+            // a block that starts with a pull-up hold takes no further exercises, and an empty
+            // block shows the button.
             if (NumberExercises > 2)
                 return false;
-            else if (Exercises.First().ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold)
+            else if (Exercises.FirstOrDefault()?.ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold)
                 return false;
             else
                 return true;

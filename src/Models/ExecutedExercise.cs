@@ -90,7 +90,7 @@ namespace LanmeVex.Models
 
         private string GetHoldTypeMessage()
         {
-            // TwoFinger has no case here, so it gives an empty text, as do unknown ids.
+            // Unknown ids give an empty text.
             switch (HoldTypeId)
             {
                 case (int)Enums.TypesHolds.Bar:
@@ -113,6 +113,9 @@ namespace LanmeVex.Models
 
                 case (int)Enums.TypesHolds.Sloper2:
                     return AppResource.Sloper2;
+
+                case (int)Enums.TypesHolds.TwoFinger:
+                    return AppResource.TwoFingerPocket;
 
                 default:
                     return "";

@@ -33,6 +33,7 @@ namespace LanmeVex.Services
             // The blocking wait runs on a pool thread so the UI thread stays free while the popup
             // is shown.
             await Task.Run(() => waitHandle.WaitOne());
+            waitHandle.Dispose();
 
             return viewmodel.Result;
         }
@@ -50,6 +51,7 @@ namespace LanmeVex.Services
 
             await PopupNavigation.Instance.PushAsync(page);
             await Task.Run(() => waitHandle.WaitOne());
+            waitHandle.Dispose();
         }
 
         public async Task<string> DisplayPromptMessage(string Title, string Message)
@@ -68,6 +70,7 @@ namespace LanmeVex.Services
 
             await PopupNavigation.Instance.PushAsync(page);
             await Task.Run(() => waitHandle.WaitOne());
+            waitHandle.Dispose();
 
             // Cancel gives an empty string here, where MessageCenter gives null.
             if (!viewmodel.Result)

@@ -527,7 +527,7 @@ namespace LanmeVex.ViewModels
         void OnFinish(object obj)
         {
             //Si es un pull up hold
-            if (Train.Contracts.Last().Exercises.First().ExerciseTypeId == 2)
+            if (Train.Contracts.LastOrDefault()?.Exercises.First().ExerciseTypeId == 2)
             {
                 SaveTraining();
             }

@@ -260,7 +260,7 @@ namespace LanmeVex.ViewModels
                 await Task.Run(() =>
                 {
                     // The timer keeps ticking while paused, and ticks only do work while IsRunning
-                    // is true. It stops only once shouldRun turns false in DoFinish.
+                    // is true. It stops once shouldRun turns false in DoFinish or OnClose.
                     Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                     {
                         if (IsRunning)
@@ -321,8 +321,9 @@ namespace LanmeVex.ViewModels
                 Trains = new ObservableCollection<Contract>(Trains.ToList());
 
                 // With Duration 10 the ticks show 9 down to 0. The eleventh tick reaches -1,
-                // clears the value to null and stops this timer.
-                if (exerciseSel.ExerciseType.DurationCrono < 0)
+                // clears the value to null and stops this timer; a second timer on the same
+                // exercise then finds null and stops too.
+                if (exerciseSel.ExerciseType.DurationCrono < 0 || exerciseSel.ExerciseType.DurationCrono == null)
                 {
                     exerciseSel.ExerciseType.DurationCrono = null;
                     BusySubCronoVisibility = false;
@@ -417,6 +418,8 @@ namespace LanmeVex.ViewModels
 
         private void OnClose()
         {
+            // Stops the minute timer on its next tick.
+            shouldRun = false;
             Application.Current.MainPage.Navigation.PopModalAsync();
         }
 

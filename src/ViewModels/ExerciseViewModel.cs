@@ -39,7 +39,7 @@ namespace LanmeVex.ViewModels
         #endregion
 
         #region Constructor
-        public ExerciseViewModel(Training train = null, Guid? id = null)
+        public ExerciseViewModel(Training train = null, Guid? id = null, List<Exercise> exercises = null)
         {
             // train must be non-null in both branches.
             Train = train;
@@ -48,9 +48,9 @@ namespace LanmeVex.ViewModels
                 Exercise = new Exercise();
                 ExerciseTypeImage = "DeadHang.jpg";
                 HoldTypeImage = "Pinch.jpg";
-                // The exercise joins the last contract at once, before OnSave runs. In the add
-                // flow, that is the contract ExercisesListViewModel has just appended.
-                train.Contracts.Last().Exercises.Add(Exercise);
+                // The exercise joins the given list at once, before OnSave runs; without one, the
+                // last contract.
+                (exercises ?? train.Contracts.Last().Exercises).Add(Exercise);
             }
             else //Modificación
             {
@@ -89,6 +89,9 @@ namespace LanmeVex.ViewModels
         }
         private void OnCancel(object obj)
         {
+            // A new exercise has no id until OnSave, and cancel takes it out of its contract.
+            if (Exercise.Id == Guid.Empty)
+                Train.Contracts.ForEach(c => c.Exercises.Remove(Exercise));
             Application.Current.MainPage.Navigation.PopModalAsync();
         }
 
@@ -99,9 +102,13 @@ namespace LanmeVex.ViewModels
             {
                 Exercise.Id = Guid.NewGuid();
             }
-            // A new ExerciseType replaces the old one. Only HoldType is set, and its other fields
-            // keep the type's defaults.
-            Exercise.ExerciseType = new ExerciseType();
+            // The chosen type is stored by its id; ExerciseTypeList is in the order pull-ups, dead
+            // hang, pull-up hold, dead hang to. A new exercise gets an ExerciseType, and an edited
+            // one keeps its other settings; only HoldType is set.
+            int index = ExerciseTypeList.IndexOf(ExerciseTypeSelected);
+            if (index >= 0)
+                Exercise.ExerciseTypeId = new[] { 1, 0, 2, 3 }[index];
+            Exercise.ExerciseType = Exercise.ExerciseType ?? new ExerciseType();
             Exercise.ExerciseType.HoldType = HoldTypeSelected;
             Application.Current.MainPage.Navigation.PopModalAsync();
         }

@@ -34,6 +34,9 @@ namespace LanmeVex.ViewModels
 
         private Training Train { get; set; }
         public List<Exercise> Exercise { get; set; }
+        // The minute opened as new, and the exercises the minute had when the page opened.
+        private Contract NewContract { get; set; }
+        private List<Exercise> OpenedExercises { get; set; }
         #endregion
 
         #region Constructor
@@ -50,15 +53,15 @@ namespace LanmeVex.ViewModels
                 var guid = Guid.NewGuid();
 
                 // The new contract shares the Exercise list instance and is appended last.
-                // ExerciseViewModel adds a new exercise to the last contract, so added exercises
-                // land in this list.
-                train.Contracts.Add(new Contract { IdContract = guid, Exercises = Exercise });
+                // ExerciseViewModel adds a new exercise to this list.
+                train.Contracts.Add(NewContract = new Contract { IdContract = guid, Exercises = Exercise });
             }
             else //Es una modificación
             {
                 // Throws if no contract has this id.
                 Exercise = train.Contracts.Where(c => c.IdContract == id).Select(c => c.Exercises).First();
             }
+            OpenedExercises = Exercise.ToList();
             Exercises = new ObservableCollection<Exercise>(Exercise);
         }
         #endregion
@@ -67,7 +70,7 @@ namespace LanmeVex.ViewModels
 
         private void OnButtonClicked(object obj)
         {
-            var exercisePage = new ExercisePage(new ExerciseViewModel(Train));
+            var exercisePage = new ExercisePage(new ExerciseViewModel(Train, exercises: Exercise));
             exercisePage.Disappearing += (sender2, e2) =>
             {
                 // The ObservableCollection is a copy, so it is rebuilt from the list when the
@@ -91,6 +94,10 @@ namespace LanmeVex.ViewModels
 
         private void OnCancel(object obj)
         {
+            // Exercises added since the page opened are taken out, and so is a minute opened as
+            // new.
+            Exercise.RemoveAll(e => !OpenedExercises.Contains(e));
+            Train.Contracts.Remove(NewContract);
             Application.Current.MainPage.Navigation.PopModalAsync();
         }
 

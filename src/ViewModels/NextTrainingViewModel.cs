@@ -3,6 +3,7 @@ using LanmeVex.Resources;
 using LanmeVex.Services;
 using LanmeVex.Views;
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace LanmeVex.ViewModels
@@ -66,6 +67,9 @@ namespace LanmeVex.ViewModels
                 // the 32nd tick, when it redirects and the timer stops.
                 Xamarin.Forms.Device.StartTimer(TimeSpan.FromSeconds(1), () =>
                 {
+                    // The countdown ends without a redirect once its page has been left.
+                    if (!Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack.Any(page => page.BindingContext == this))
+                        return false;
                     Crono = new TimeSpan(0, 0, 0, DurationCrono, 0);
                     if (DurationCrono < 0)
                     {

@@ -157,6 +157,8 @@ namespace LanmeVex.ViewModels
 
             TrainingsList = AppResource.TrainingsList;
             New = AppResource.New;
+            OnPropertyChanged(nameof(TrainingsList));
+            OnPropertyChanged(nameof(New));
         }
 
         /// <summary>

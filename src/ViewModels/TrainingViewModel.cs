@@ -42,7 +42,8 @@ namespace LanmeVex.ViewModels
             var page = new ContractsListPage(new ContractsListViewModel(Train));
             var modalNavigPage = new NavigationPage(page);
 
-            modalNavigPage.Disappearing += (sender2, e2) => { Train = Train; };
+            // The same reference would make SetProperty skip the change, so it is raised here.
+            modalNavigPage.Disappearing += (sender2, e2) => { OnPropertyChanged(nameof(Train)); };
 
             Application.Current.MainPage.Navigation.PushModalAsync(modalNavigPage);
         }

@@ -22,6 +22,7 @@ namespace LanmeVex.Views
             }
             catch (Exception)
             {
+                throw;
             }
             
         }
@@ -37,6 +38,7 @@ namespace LanmeVex.Views
             }
             catch (Exception)
             {
+                throw;
             }
 
         }

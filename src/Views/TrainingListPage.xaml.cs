@@ -1,5 +1,6 @@
 using LanmeVex.ViewModels;
 using System;
+using System.Linq;
 using LanmeVex.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -22,7 +23,7 @@ namespace LanmeVex.Views
                 BindingContext = viewModel = new TrainingListViewModel();
               
             }
-            catch(Exception e ) { }
+            catch(Exception e ) { throw; }
            
 
         }
@@ -30,7 +31,9 @@ namespace LanmeVex.Views
         protected override void OnAppearing()
         {
                 viewModel.Refresh();
-                this.Effects.Add(new StatusBarEffect());
+                // The status bar effect is added on the first appearance only.
+                if (!this.Effects.OfType<StatusBarEffect>().Any())
+                    this.Effects.Add(new StatusBarEffect());
                 // A new view model replaces the binding context, so the list and every label
                 // reload each time the page appears.
                 BindingContext = viewModel = new TrainingListViewModel();

@@ -19,7 +19,7 @@ namespace LanmeVex.Views
                 // Contracts list and its swipe-down PreviewCloseCommand.
                 BindingContext = this.viewModel = new TrainingPreviewViewModel();
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace LanmeVex.Views
 
                 BindingContext = this.viewModel = viewModel;
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
         }
      }
 

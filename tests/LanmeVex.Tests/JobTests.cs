@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -33,6 +34,15 @@ namespace LanmeVex.Tests
             app.Start();
             Assert.Contains("=== AppShell > TrainingListPage", app.Text);
             Assert.DoesNotContain("Walkthrough", app.Text);
+
+            // A first start saves the device's display language, where its formats follow another.
+            Assert.Equal("en", app.On(() =>
+            {
+                Xamarin.Forms.Application.Current.Properties.Remove("currentLanguage");
+                CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+                new AppShell();
+                return UserSettings.Language;
+            }));
         }
 
         // 2
@@ -94,6 +104,21 @@ namespace LanmeVex.Tests
             Assert.Contains("• item 1\n  Morning", app.Text);
             Assert.Equal(new[] { "Minute 1: 20'' dead hang on Sloper 1 140º", "Minute 2: 6 pull-ups on Bar", "Minute 3: Pull-up hold" },
                 Minutes(app, Assert.Single(Stored(app))));
+
+            // With its only exercise deleted, Finish asks for the closing hold.
+            app.Tap("New");
+            app.Type("entry", "Empty");
+            app.Tap("Start");
+            app.Pick("Exercise type", 0);
+            app.Tap("Add");
+            app.Tap("DeleteBlueBack.png");
+            app.Tap("Yes");
+            Until(app, "Deleted successfully");
+            app.Tap("Accept");
+            Until(app, "ContractsPage");
+            app.Tap("Finish");
+            Assert.DoesNotContain("[error]", app.Text);
+            Assert.Contains("SelectExerciseTypePage", app.Text);
         }
 
         // 4
@@ -289,28 +314,58 @@ namespace LanmeVex.Tests
         {
             using var app = new AppSession();
             var train = Plan("Mine");
-            Platform.Invoke(() => new TrainingViewModel(train).OnButtonClickedCommand.Execute(null));
+            var editor = app.On(() => new TrainingViewModel(train));
+            var changed = new List<string>();
+            editor.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            Platform.Invoke(() => editor.OnButtonClickedCommand.Execute(null));
             app.Do("show");
             Assert.Contains("ContractsListPage", app.Text);
             Assert.Equal(3, Regex.Matches(app.Text, "button: Editar").Count);
 
+            // Cancel on the exercise form, then on the new minute, leaves the plan as it was.
             app.Tap("Next");
             Assert.Contains("ExercisesListPage", app.Text);
             Assert.Equal(4, train.Contracts.Count);
             app.Tap("Next");
             Assert.Contains("NavigationPage > ExercisePage", app.Text);
-            Assert.Single(train.Contracts[3].Exercises);
-            app.Tap("Add");
+            app.Tap("Cancel");
             Assert.Contains("ExercisesListPage", app.Text);
-            Assert.Single(Regex.Matches(app.Text, "button: Editar"));
+            Assert.Empty(train.Contracts[3].Exercises);
             app.Tap("Cancel");
             Assert.Contains("ContractsListPage", app.Text);
-            Assert.Equal(4, Regex.Matches(app.Text, "button: Editar").Count);
+            Assert.Equal(3, train.Contracts.Count);
 
+            // A new minute keeps its exercise, of the type chosen on the form.
+            app.Tap("Next");
+            app.Tap("Next");
+            app.Pick("Exercise type", 0);
+            app.Tap("Add");
+            Assert.Single(Regex.Matches(app.Text, "button: Editar"));
+            app.Tap("Add");
+            Assert.Equal(4, Regex.Matches(app.Text, "button: Editar").Count);
+            Assert.Equal((int)Enums.TypesExercises.PullUps, train.Contracts[3].Exercises.Single().ExerciseTypeId);
+
+            // An exercise added to the first minute joins it, until cancel takes it out again; an
+            // edited one keeps its settings.
             app.Tap("Editar", 0);
-            Assert.Contains("ExercisesListPage", app.Text);
             Assert.Contains("DeadHangBackground140.png", app.Text);
+            app.Tap("Next");
+            app.Tap("Add");
+            Assert.Equal(2, train.Contracts[0].Exercises.Count);
+            app.Tap("Cancel");
+            Assert.Single(train.Contracts[0].Exercises);
+            app.Tap("Editar", 0);
+            app.Tap("Editar", 0);
+            app.Pick("Exercise type", 0);
+            app.Tap("Add");
+            var edited = train.Contracts[0].Exercises[0];
+            Assert.Equal((1, 20), (edited.ExerciseTypeId, edited.ExerciseType.Duration));
+            app.Tap("Add");
             Assert.Equal(4, train.Contracts.Count);
+
+            // Closing the editor tells its binding that the plan changed.
+            app.Tap("Add");
+            Assert.Contains(nameof(TrainingViewModel.Train), changed);
         }
 
         // 13

@@ -105,6 +105,7 @@ namespace LanmeVex.Tests
             Assert.Equal(("Pull-up hold", "PullUpsBackSil.png", true), (Planned(2, 0, 0).DescriptionMessage, Planned(2, 0, 0).ExerciseTypeImage, Planned(2, 0, 0).TotalTimeVisibility));
             Assert.Equal(("Dead hang to", "DeadHang45Background90.png"), (Planned(3, 90, 0).DescriptionMessage, Planned(3, 90, 0).ExerciseTypeImage));
             Assert.Equal("Two-finger pocket", Planned(0, 180, 7).ExerciseType.HoldTypeMessage);
+            Assert.True(new Contract { Exercises = new List<Exercise>() }.NewExerciseVisible);
 
             // A result shows the same texts from its stored values.
             var done = new ExecutedExercise { ExerciseTypeId = 0, Duration = 20, Degrees = 90, HoldTypeId = 6, Completed = true };

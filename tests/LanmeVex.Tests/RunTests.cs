@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using LanmeVex.Models;
 using LanmeVex.Repository;
+using LanmeVex.ViewModels;
 using LanmeVex.Views;
 using Xunit;
 
@@ -114,7 +115,21 @@ namespace LanmeVex.Tests
         }
 
         [Fact]
-        public void Preview_ShowsThePlanDuringARun_AndCloseLeaves()
+        public void HoldCountdown_StartedTwice_Ends()
+        {
+            using var app = WithShortPlan();
+            app.Tap("Play.png");
+            app.Tap("PlayBorder.png");
+            app.Tap("PlayBorder.png");
+            AfterStartCue(app);
+            app.Wait(6);
+            var run = app.On(() => (ExecuteTrainingViewModel)app.Page<ExecuteTrainingPage>().BindingContext);
+            Assert.False(run.BusySubCronoVisibility);
+            Assert.Null(run.Trains[0].Exercises[0].ExerciseType.DurationCrono);
+        }
+
+        [Fact]
+        public void Preview_ShowsThePlanDuringARun_AndLeavingStopsTheClocks()
         {
             using var app = WithShortPlan();
             app.Tap("Play.png");
@@ -125,8 +140,24 @@ namespace LanmeVex.Tests
 
             app.Do($"swipe {app.Number("(swipe down)")} down");
             Assert.IsType<ExecuteTrainingPage>(app.Page<ExecuteTrainingPage>());
+
+            // Closing a running clock stops it after its next tick.
+            app.Tap("Play.png");
+            AfterStartCue(app);
+            var run = app.On(() => (ExecuteTrainingViewModel)app.Page<ExecuteTrainingPage>().BindingContext);
             app.Tap("CloseNoB.png");
             Assert.Contains("Level 1", app.Text);
+            app.Wait(1);
+            var stopped = run.Crono;
+            app.Wait(2);
+            Assert.Equal(stopped, run.Crono);
+
+            // A rest left with back ends there: no set starts by itself.
+            var plan = app.On(() => new SQLiteRepository().LoadTrainingList().Single());
+            app.On(() => Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new NextTrainingPage(new NextTrainingViewModel(plan))));
+            app.Do("back");
+            app.Wait(3);
+            Assert.Contains("=== AppShell > TrainingListPage", app.Text);
         }
     }
 }
