@@ -33,12 +33,12 @@ namespace LanmeVex.Views
                 VerticalOptions = LayoutOptions.End,
                 HeightRequest = 60,
                 Margin = new Thickness(0, 0, 0, 35),
-                BackgroundColor = (Color)FindResource("ExecutePrimaryColor")
+                BackgroundColor = (Color)GetResource("ExecutePrimaryColor")
             };
             minuteBar.Children.Add(new Label
             {
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "Minute" }).ProvideValue(null),
-                Style = (Style)FindResource("FontFette"),
+                Text = (string)new TranslateExtension { Text = "Minute" }.ProvideValue(null),
+                Style = (Style)GetResource("FontFette"),
                 FontSize = 35,
                 TextColor = Color.FromRgb(171, 171, 171),
                 Margin = new Thickness(10, 5, 0, 0)
@@ -56,7 +56,7 @@ namespace LanmeVex.Views
                 CornerRadius = 35,
                 Padding = new Thickness(8),
                 HasShadow = false,
-                BackgroundColor = (Color)FindResource("ExecuteSecondaryColor"),
+                BackgroundColor = (Color)GetResource("ExecuteSecondaryColor"),
                 Margin = new Thickness(180, 15, 0, 0),
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.End
@@ -67,7 +67,7 @@ namespace LanmeVex.Views
                 WidthRequest = 50,
                 IsEnabled = false,
                 CornerRadius = 28,
-                BackgroundColor = (Color)FindResource("ExecutePrimaryColor"),
+                BackgroundColor = (Color)GetResource("ExecutePrimaryColor"),
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center
@@ -76,7 +76,7 @@ namespace LanmeVex.Views
 
             headerGrid.Children.Add(new Frame
             {
-                BackgroundColor = (Color)FindResource("ExecutePrimaryColor"),
+                BackgroundColor = (Color)GetResource("ExecutePrimaryColor"),
                 HeightRequest = 10,
                 WidthRequest = 25,
                 HasShadow = false,
@@ -98,7 +98,7 @@ namespace LanmeVex.Views
             };
             var minuteLabel = new Label
             {
-                Style = (Style)FindResource("FontFette"),
+                Style = (Style)GetResource("FontFette"),
                 FontSize = 30,
                 TextColor = Color.FromRgb(171, 171, 171),
                 IsTabStop = false,
@@ -125,7 +125,7 @@ namespace LanmeVex.Views
             var contractsLabel = new Label
             {
                 BindingContext = FindByName("NumberOfContracts"),
-                Style = (Style)FindResource("FontFette"),
+                Style = (Style)GetResource("FontFette"),
                 FontSize = 25,
                 TextColor = Color.FromRgb(171, 171, 171),
                 IsTabStop = false,
@@ -159,7 +159,7 @@ namespace LanmeVex.Views
 
             content.Children.Add(headerGrid);
 
-            // RetainElement keeps each cell for the life of its item, so LoadExerciseItemTemplate
+            // RetainElement keeps each cell for the life of its item, so CreateExerciseCell
             // runs once per item and rows do not rebind on scroll.
             var listExercises = new ListView(ListViewCachingStrategy.RetainElement)
             {
@@ -189,7 +189,7 @@ namespace LanmeVex.Views
 
             var finishButton = new Button
             {
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "Finish" }).ProvideValue(null),
+                Text = (string)new TranslateExtension { Text = "Finish" }.ProvideValue(null),
                 WidthRequest = 120,
                 HeightRequest = 120,
                 BackgroundColor = Color.White,
@@ -197,8 +197,8 @@ namespace LanmeVex.Views
                 BorderWidth = 6,
                 FontSize = 18,
                 FontAttributes = FontAttributes.Bold,
-                BorderColor = (Color)FindResource("ExecutePrimaryColor"),
-                TextColor = (Color)FindResource("ExecutePrimaryColor")
+                BorderColor = (Color)GetResource("ExecutePrimaryColor"),
+                TextColor = (Color)GetResource("ExecutePrimaryColor")
             };
             // Same page-relative source as the close button, so the finish command stays wired
             // even if the grid gets another binding context.
@@ -208,16 +208,6 @@ namespace LanmeVex.Views
             gridListView.Children.Add(finishContainer);
 
             return gridListView;
-        }
-
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            // Page-level resources shadow application-level ones with the same key; if neither
-            // holds the key, the application dictionary indexer throws KeyNotFoundException rather
-            // than returning null.
-            return Application.Current.Resources[key];
         }
     }
 }

@@ -14,7 +14,6 @@ namespace LanmeVex.Views
 {
     public partial class ExecuteTrainingPage : ContentPage
     {
-        ExecuteTrainingPage MyExecuteTrainingPage;
         Grid ExecuteTrainingIni;
         Label IndexSelectedLabel;
         Label NumberOfContracts;
@@ -24,7 +23,6 @@ namespace LanmeVex.Views
 
         private void InitializeComponent()
         {
-            MyExecuteTrainingPage = this;
             Resources = new ResourceDictionary
             {
                 { "itemTemplate", new DataTemplate(CreateExerciseCell) }
@@ -32,7 +30,7 @@ namespace LanmeVex.Views
 
             ExecuteTrainingIni = new Grid
             {
-                BackgroundColor = (Color)StaticResource("ExecuteSecondaryColor"),
+                BackgroundColor = (Color)GetResource("ExecuteSecondaryColor"),
                 VerticalOptions = LayoutOptions.Start,
                 HorizontalOptions = LayoutOptions.Center,
                 RowSpacing = 0
@@ -72,13 +70,13 @@ namespace LanmeVex.Views
 
             var cronoGrid = new Grid
             {
-                BackgroundColor = (Color)StaticResource("ExecutePrimaryColor"),
+                BackgroundColor = (Color)GetResource("ExecutePrimaryColor"),
                 VerticalOptions = LayoutOptions.EndAndExpand
             };
 
             var cronoLabel = new Label
             {
-                Style = (Style)StaticResource("FontAlarmClock"),
+                Style = (Style)GetResource("FontAlarmClock"),
                 BackgroundColor = Color.Black,
                 HeightRequest = 120,
                 FontSize = 60,
@@ -93,10 +91,10 @@ namespace LanmeVex.Views
 
             var playFrame = new Frame
             {
-                BackgroundColor = (Color)StaticResource("ExecutePrimaryColor"),
+                BackgroundColor = (Color)GetResource("ExecutePrimaryColor"),
                 WidthRequest = 40,
                 HeightRequest = 40,
-                BorderColor = (Color)StaticResource("ExecutePrimaryColor"),
+                BorderColor = (Color)GetResource("ExecutePrimaryColor"),
                 HasShadow = false,
                 HorizontalOptions = LayoutOptions.End,
                 VerticalOptions = LayoutOptions.End,
@@ -148,7 +146,7 @@ namespace LanmeVex.Views
             var adLayout = new StackLayout
             {
                 HeightRequest = 50,
-                BackgroundColor = (Color)StaticResource("ExecutePrimaryColor")
+                BackgroundColor = (Color)GetResource("ExecutePrimaryColor")
             };
             Grid.SetRow(adLayout, 1);
             var adGrid = new Grid
@@ -313,12 +311,5 @@ namespace LanmeVex.Views
 
             Content = ExecuteTrainingIni;
         }
-
-        static object StaticResource(string key)
-        {
-            // A key missing from the application resources throws here.
-            return Application.Current.Resources[key];
-        }
-
     }
 }
