@@ -68,12 +68,9 @@ namespace LanmeVex.Models
 
         private string GetDescription()
         {
-            var exerciseTypeId = ExerciseTypeId;
-
-
             // Only ids 0 and 1 get formatted sentences; 2 and 3 return just the exercise name, and
             // unknown ids return an empty string.
-            switch (exerciseTypeId)
+            switch (ExerciseTypeId)
             {
                 case 0:
                     // Duration is shown in seconds with a double quote mark, e.g. 20 becomes
@@ -98,9 +95,7 @@ namespace LanmeVex.Models
         }
         private string GetExerciseTypeImage()
         {
-            var exerciseTypeId = ExerciseTypeId;
-
-            switch (exerciseTypeId)
+            switch (ExerciseTypeId)
             {
                 case 0:
 

@@ -11,9 +11,7 @@ namespace LanmeVex.Services
         /// </summary>
         public async Task<bool> DisplayAlert(string Title, string Message)
         {
-            var result=  await App.Current.MainPage.DisplayAlert(Title, Message, Resources.AppResource.Yes, Resources.AppResource.No);
-
-            return result; 
+            return await App.Current.MainPage.DisplayAlert(Title, Message, Resources.AppResource.Yes, Resources.AppResource.No);
         }
 
         public async Task DisplayMessage(string Title, string Message)

@@ -23,7 +23,7 @@ namespace LanmeVex.Services
             // The handler is attached before the push, so closing the popup always signals the
             // handle. A Set that comes before WaitOne is kept until the wait consumes it.
             EventWaitHandle waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
-            page.Disappearing += (sender2, e2) =>
+            page.Disappearing += (sender, e) =>
             {
                 waitHandle.Set();
             };
@@ -43,7 +43,7 @@ namespace LanmeVex.Services
             PopupMessagePage page = new PopupMessagePage(new PopupMessageViewModel() { Title=Title,Message=Message });
 
             var waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
-            page.Disappearing += (sender2, e2) =>
+            page.Disappearing += (sender, e) =>
             {
                 waitHandle.Set();
             };
@@ -62,7 +62,7 @@ namespace LanmeVex.Services
             PopupPromptPage page = new PopupPromptPage(viewmodel);
 
             EventWaitHandle waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
-            page.Disappearing += (sender2, e2) =>
+            page.Disappearing += (sender, e) =>
             {
                 waitHandle.Set();
             };

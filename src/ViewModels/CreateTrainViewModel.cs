@@ -459,13 +459,13 @@ namespace LanmeVex.ViewModels
         void OnEditExercise(object obj)
         {
             bool? isPullUpHold = null;
-            bool? IsDeadHangTo = null;
+            bool? isDeadHangTo = null;
             // Type ids 2 and 3 select the pull-up-hold and dead-hang-to layouts of the form.
             if (((Exercise)obj).ExerciseTypeId == 2)
                 isPullUpHold = true;
             if (((Exercise)obj).ExerciseTypeId == 3)
-                IsDeadHangTo = true;
-            NavigationPage page = new NavigationPage(new SelectExerciseTypePage(new CreateTrainViewModel(Train, idExercise: ((Exercise)obj).Id, isPullUpHold: isPullUpHold, isDeadHangTo: IsDeadHangTo)))
+                isDeadHangTo = true;
+            NavigationPage page = new NavigationPage(new SelectExerciseTypePage(new CreateTrainViewModel(Train, idExercise: ((Exercise)obj).Id, isPullUpHold: isPullUpHold, isDeadHangTo: isDeadHangTo)))
             { BarBackgroundColor = Color.FromHex("#048EAC"), BarTextColor = Color.White };
             Application.Current.MainPage.Navigation.PushModalAsync(page);
         }
@@ -487,11 +487,11 @@ namespace LanmeVex.ViewModels
                 if (contract.Exercises.Count == 0)
                 {
                     Train.Contracts.Remove(contract);
-                    int MinuteNumber = 1;
+                    int minuteNumber = 1;
                     foreach (var item in Train.Contracts)
                     {
-                        item.MinuteNumber = MinuteNumber;
-                        MinuteNumber++;
+                        item.MinuteNumber = minuteNumber;
+                        minuteNumber++;
                     }
                 }
                 await MessageCenter.DisplayMessage(AppResource.Message, AppResource.DeletedSuccessfully);

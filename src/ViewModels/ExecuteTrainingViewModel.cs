@@ -169,8 +169,7 @@ namespace LanmeVex.ViewModels
 
                 // Uses the first stored training and throws if there is none.
                 ActualTraining = TrainingData.Trains.First();
-                var trains = ActualTraining.Contracts;
-                Trains = new ObservableCollection<Contract>(trains);
+                Trains = new ObservableCollection<Contract>(ActualTraining.Contracts);
                 IsRunning = false;
                 FirstTime = true;
                 ImagePlayButton = "Play.png";
@@ -178,8 +177,7 @@ namespace LanmeVex.ViewModels
                 BusySubCronoVisibility = false;
                 ConfettiVisibility = false;
                 SwipeHelpVisibility = true;
-                int i = 0;
-                NextTraining(i);
+                NextTraining(0);
             }
             catch (Exception)
             {
@@ -202,8 +200,7 @@ namespace LanmeVex.ViewModels
                 {
                     ActualTraining.ActualSet = 1;
                 }
-                var trains = MyTrain.Contracts;
-                Trains = new ObservableCollection<Contract>(trains);
+                Trains = new ObservableCollection<Contract>(MyTrain.Contracts);
                 IsRunning = false;
                 FirstTime = true;
                 ImagePlayButton = "Play.png";
@@ -211,8 +208,7 @@ namespace LanmeVex.ViewModels
                 BusySubCronoVisibility = false;
                 ConfettiVisibility = false;
                 SwipeHelpVisibility = true;
-                int i = 0;
-                NextTraining(i);
+                NextTraining(0);
                 // Used when a new set follows the rest countdown, so the clock starts without a
                 // press.
                 if (AutoPlay)
@@ -428,8 +424,7 @@ namespace LanmeVex.ViewModels
         /// </summary>
         public async Task<bool> OnBackButton()
         {
-            var response = await MessageCenter.DisplayAlert(AppResource.Confirm, AppResource.ExitMessage);
-            return response;
+            return await MessageCenter.DisplayAlert(AppResource.Confirm, AppResource.ExitMessage);
         }
 
         private async void ShowPreview(object obj)
@@ -486,7 +481,7 @@ namespace LanmeVex.ViewModels
                 selectedContracts.Add(Train[i + 0]);
                 selectedContracts.Add(Train[i + 1]);
             }
-            return Train = selectedContracts;
+            return selectedContracts;
         }
         #endregion
 

@@ -71,7 +71,7 @@ namespace LanmeVex.ViewModels
         private void OnButtonClicked(object obj)
         {
             var exercisePage = new ExercisePage(new ExerciseViewModel(Train, exercises: Exercise));
-            exercisePage.Disappearing += (sender2, e2) =>
+            exercisePage.Disappearing += (sender, e) =>
             {
                 // The ObservableCollection is a copy, so it is rebuilt from the list when the
                 // exercise page closes, to show adds and edits.
@@ -85,7 +85,7 @@ namespace LanmeVex.ViewModels
             Guid exerGuid = ((Exercise)obj).Id;
 
             var exercisePage = new ExercisePage(new ExerciseViewModel(Train, exerGuid));
-            exercisePage.Disappearing += (sender2, e2) =>
+            exercisePage.Disappearing += (sender, e) =>
             {
                 Exercises = new ObservableCollection<Exercise>(Exercise);
             };

@@ -43,7 +43,7 @@ namespace LanmeVex.ViewModels
             var modalNavigPage = new NavigationPage(page);
 
             // The same reference would make SetProperty skip the change, so it is raised here.
-            modalNavigPage.Disappearing += (sender2, e2) => { OnPropertyChanged(nameof(Train)); };
+            modalNavigPage.Disappearing += (sender, e) => { OnPropertyChanged(nameof(Train)); };
 
             Application.Current.MainPage.Navigation.PushModalAsync(modalNavigPage);
         }
