@@ -53,13 +53,13 @@ namespace LanmeVex.Models
         {
             switch (ExerciseTypeId)
             {
-                case 0:
+                case (int)Enums.TypesExercises.DeadHang:
                     return AppResource.DeadHang;
-                case 1:
+                case (int)Enums.TypesExercises.PullUps:
                     return AppResource.PullUps;
-                case 2:
+                case (int)Enums.TypesExercises.PullUpHold:
                     return AppResource.PullUpHold;
-                case 3:
+                case (int)Enums.TypesExercises.DeadHangTo:
                     return AppResource.DeadHangTo;
                 default:
                     return "";
@@ -72,7 +72,7 @@ namespace LanmeVex.Models
             // unknown ids return an empty string.
             switch (ExerciseTypeId)
             {
-                case 0:
+                case (int)Enums.TypesExercises.DeadHang:
                     // Duration is shown in seconds with a double quote mark, e.g. 20 becomes
                     // "20''"; the name is lowercased to sit mid-sentence.
                     return string.Format(AppResource.DescriptionDeadHang,
@@ -80,14 +80,14 @@ namespace LanmeVex.Models
                         GetNameExerciseType().ToLower(),
                         ExerciseType.DegreesText,
                         ExerciseType.HoldTypeMessage);
-                case 1:
+                case (int)Enums.TypesExercises.PullUps:
                     return string.Format(AppResource.DescriptionPullUps,
                                             ExerciseType.Repetitions,
                                             GetNameExerciseType().ToLower(),
                                             ExerciseType.HoldTypeMessage);
-                case 2:
+                case (int)Enums.TypesExercises.PullUpHold:
                     return AppResource.PullUpHold;
-                case 3:
+                case (int)Enums.TypesExercises.DeadHangTo:
                     return AppResource.DeadHangTo;
                 default:
                     return "";
@@ -97,37 +97,37 @@ namespace LanmeVex.Models
         {
             switch (ExerciseTypeId)
             {
-                case 0:
+                case (int)Enums.TypesExercises.DeadHang:
 
                     // Any angle other than 30, 90 or 140 falls back to the 180 image, so 180 and
                     // unexpected values look the same.
                     switch (ExerciseType.Degrees)
                     {
-                        case 30:
-                            return "DeadHangBackgroundMax.png";
-                        case 90:
-                            return "DeadHangBackground90.png";
-                        case 140:
-                            return "DeadHangBackground140.png";
+                        case (int)Enums.DegreesNumber.Max:
+                            return Enums.DeadHangMax;
+                        case (int)Enums.DegreesNumber._90:
+                            return Enums.DeadHang90;
+                        case (int)Enums.DegreesNumber._140:
+                            return Enums.DeadHang140;
                         default:
-                            return "DeadHangBackground180.png";
+                            return Enums.DeadHang180;
                     }
 
-                case 1:
-                    return "PullUpsBackground.png";
-                case 2:
-                    return "PullUpsBackSil.png";
-                case 3:
+                case (int)Enums.TypesExercises.PullUps:
+                    return Enums.PullUps;
+                case (int)Enums.TypesExercises.PullUpHold:
+                    return Enums.PullUpHold;
+                case (int)Enums.TypesExercises.DeadHangTo:
                     switch (ExerciseType.Degrees)
                     {
-                        case 30:
-                            return "DeadHang45BackgroundMax.png";
-                        case 90:
-                            return "DeadHang45Background90.png";
-                        case 140:
-                            return "DeadHang45Background140.png";
+                        case (int)Enums.DegreesNumber.Max:
+                            return Enums.DeadHang45_Max;
+                        case (int)Enums.DegreesNumber._90:
+                            return Enums.DeadHang45_90;
+                        case (int)Enums.DegreesNumber._140:
+                            return Enums.DeadHang45_140;
                         default:
-                            return "DeadHang45Background180.png";
+                            return Enums.DeadHang45_180;
                     }
             }
             // Reached for ids outside 0 to 3, so bindings must tolerate a null image.
@@ -137,14 +137,14 @@ namespace LanmeVex.Models
         {
             switch (ExerciseTypeId)
             {
-                case 0:
+                case (int)Enums.TypesExercises.DeadHang:
                     return ExerciseType.Duration + "''";
-                case 1:
+                case (int)Enums.TypesExercises.PullUps:
                     // Pull-ups show a count instead of a time, e.g. 8 repetitions becomes "x8".
                     return "x" + ExerciseType.Repetitions;
-                case 2:
+                case (int)Enums.TypesExercises.PullUpHold:
                     return ExerciseType.Duration + "''";
-                case 3:
+                case (int)Enums.TypesExercises.DeadHangTo:
                     return ExerciseType.Duration + "''";
                 default:
                     return null;
@@ -172,19 +172,19 @@ namespace LanmeVex.Models
         /// </summary>
         private bool GetDurationVisibility()
         {
-            if (ExerciseTypeId == 0) { return true; } return false;
+            if (ExerciseTypeId == (int)Enums.TypesExercises.DeadHang) { return true; } return false;
         }
         private bool GetRepetitionsVisibility()
         {
-            if (ExerciseTypeId == 1) { return true; } return false;
+            if (ExerciseTypeId == (int)Enums.TypesExercises.PullUps) { return true; } return false;
         }
         private bool GetTotalTimeVisibility()
         {
-            if (ExerciseTypeId == 2) { return true; } return false;
+            if (ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold) { return true; } return false;
         }
         private bool GetDeadHangToVisibility()
         {
-            if (ExerciseTypeId == 3) { return true; } return false;
+            if (ExerciseTypeId == (int)Enums.TypesExercises.DeadHangTo) { return true; } return false;
         }
     }
 }

@@ -35,22 +35,22 @@ namespace LanmeVex.Models
         {
             switch (HoldTypeId)
             {
-                case 0:
+                case (int)Enums.TypesHolds.Bar:
                     return HoldType = AppResource.Bar;
-                case 1:
+                case (int)Enums.TypesHolds.Crimp15:
                     // The suffix is appended after the localized word, e.g. "Crimp 1'5".
                     return HoldType = AppResource.Crimp + " 1'5";
-                case 2:
+                case (int)Enums.TypesHolds.Crimp25:
                     return HoldType = AppResource.Crimp + " 2'5";
-                case 3:
+                case (int)Enums.TypesHolds.Crimp35:
                     return HoldType = AppResource.Crimp + " 3'5";
-                case 4:
+                case (int)Enums.TypesHolds.Pinch:
                     return HoldType = AppResource.Pinch;
-                case 5:
+                case (int)Enums.TypesHolds.Sloper1:
                     return HoldType = AppResource.Sloper1;
-                case 6:
+                case (int)Enums.TypesHolds.Sloper2:
                     return HoldType = AppResource.Sloper2;
-                case 7:
+                case (int)Enums.TypesHolds.TwoFinger:
                     return HoldType = AppResource.TwoFingerPocket;
                 default:
                     return "";
@@ -60,22 +60,22 @@ namespace LanmeVex.Models
         {
             switch (HoldTypeId)
             {
-                case 0:
-                    return "BarHold.jpg";
-                case 1:
-                    return "CrimpHold15.jpg";
-                case 2:
-                    return "CrimpHold25.jpg";
-                case 3:
-                    return "CrimpHold35.jpg";
-                case 4:
-                    return "PinchHold.jpg";
-                case 5:
-                    return "Sloper1Hold.jpg";
-                case 6:
-                    return "Sloper2Hold.jpg";
-                case 7:
-                    return "TwoFingerPocket.jpg";
+                case (int)Enums.TypesHolds.Bar:
+                    return Enums.BarHold;
+                case (int)Enums.TypesHolds.Crimp15:
+                    return Enums.CrimpHold15;
+                case (int)Enums.TypesHolds.Crimp25:
+                    return Enums.CrimpHold25;
+                case (int)Enums.TypesHolds.Crimp35:
+                    return Enums.CrimpHold35;
+                case (int)Enums.TypesHolds.Pinch:
+                    return Enums.PinchHold;
+                case (int)Enums.TypesHolds.Sloper1:
+                    return Enums.Sloper1Hold;
+                case (int)Enums.TypesHolds.Sloper2:
+                    return Enums.Sloper2Hold;
+                case (int)Enums.TypesHolds.TwoFinger:
+                    return Enums.TwoFingerPocket;
                 default:
                     return null;
             }
@@ -88,13 +88,13 @@ namespace LanmeVex.Models
         {
             switch (Degrees)
             {
-                case 180:
+                case (int)Enums.DegreesNumber._180:
                     return "";
-                case 140:
+                case (int)Enums.DegreesNumber._140:
                     return "140º";
-                case 90:
+                case (int)Enums.DegreesNumber._90:
                     return "90º";
-                case 30:
+                case (int)Enums.DegreesNumber.Max:
                     return "Max";
                 default:
                     return null;

@@ -230,17 +230,17 @@ namespace LanmeVex.ViewModels
                     //Me pasa los grados
                     switch (exercise.ExerciseType.Degrees)
                     {
-                        case 180:
-                            Degrees = 0;
+                        case (int)Enums.DegreesNumber._180:
+                            Degrees = (int)Enums.DegreesEnum._180;
                             break;
-                        case 140:
-                            Degrees = 1;
+                        case (int)Enums.DegreesNumber._140:
+                            Degrees = (int)Enums.DegreesEnum._140;
                             break;
-                        case 90:
-                            Degrees = 2;
+                        case (int)Enums.DegreesNumber._90:
+                            Degrees = (int)Enums.DegreesEnum._90;
                             break;
-                        case 30:
-                            Degrees = 3;
+                        case (int)Enums.DegreesNumber.Max:
+                            Degrees = (int)Enums.DegreesEnum.Max;
                             break;
 
                         default:
@@ -252,7 +252,7 @@ namespace LanmeVex.ViewModels
                     OnFinishVisibility = false;
                 }
                 //Cambiamos el texto del botón Terminar a Grabar en caso de ser un pull up hold
-                if (Train.Contracts.Last().Exercises.First().ExerciseTypeId == 2)
+                if (Train.Contracts.Last().Exercises.First().ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold)
                 {
                     this.FinishButtonTitle = myTI.ToTitleCase(AppResource.Save);
                 }
@@ -363,17 +363,17 @@ namespace LanmeVex.ViewModels
                 // exerciseType.Degrees unset.
                 switch (Degrees)
                 {
-                    case 0:
-                        exerciseType.Degrees = 180;
+                    case (int)Enums.DegreesEnum._180:
+                        exerciseType.Degrees = (int)Enums.DegreesNumber._180;
                         break;
-                    case 1:
-                        exerciseType.Degrees = 140;
+                    case (int)Enums.DegreesEnum._140:
+                        exerciseType.Degrees = (int)Enums.DegreesNumber._140;
                         break;
-                    case 2:
-                        exerciseType.Degrees = 90;
+                    case (int)Enums.DegreesEnum._90:
+                        exerciseType.Degrees = (int)Enums.DegreesNumber._90;
                         break;
-                    case 3:
-                        exerciseType.Degrees = 30;
+                    case (int)Enums.DegreesEnum.Max:
+                        exerciseType.Degrees = (int)Enums.DegreesNumber.Max;
                         break;
                 }
                 //Si estamos creando un entrenamiento nuevo
@@ -399,7 +399,7 @@ namespace LanmeVex.ViewModels
                     Train.Contracts.Where(c => c.IdContract == IdContract).Select(c => c.Exercises).First().Add(new Exercise { Id = Guid.NewGuid(), ExerciseType = exerciseType, ExerciseTypeId = exerciseTypeId });
                 }
                 //Si el último minuto es un pull up hold
-                else if (Train.Contracts.Last().Exercises.First().ExerciseTypeId == 2)
+                else if (Train.Contracts.Last().Exercises.First().ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold)
                 {
                     // The number is read before the increment below, so the inserted minute takes
                     // the old value.
@@ -461,9 +461,9 @@ namespace LanmeVex.ViewModels
             bool? isPullUpHold = null;
             bool? isDeadHangTo = null;
             // Type ids 2 and 3 select the pull-up-hold and dead-hang-to layouts of the form.
-            if (((Exercise)obj).ExerciseTypeId == 2)
+            if (((Exercise)obj).ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold)
                 isPullUpHold = true;
-            if (((Exercise)obj).ExerciseTypeId == 3)
+            if (((Exercise)obj).ExerciseTypeId == (int)Enums.TypesExercises.DeadHangTo)
                 isDeadHangTo = true;
             NavigationPage page = new NavigationPage(new SelectExerciseTypePage(new CreateTrainViewModel(Train, idExercise: ((Exercise)obj).Id, isPullUpHold: isPullUpHold, isDeadHangTo: isDeadHangTo)))
             { BarBackgroundColor = Color.FromHex("#048EAC"), BarTextColor = Color.White };
@@ -527,7 +527,7 @@ namespace LanmeVex.ViewModels
         void OnFinish(object obj)
         {
             //Si es un pull up hold
-            if (Train.Contracts.LastOrDefault()?.Exercises.First().ExerciseTypeId == 2)
+            if (Train.Contracts.LastOrDefault()?.Exercises.First().ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold)
             {
                 SaveTraining();
             }

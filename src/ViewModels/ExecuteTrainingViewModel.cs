@@ -269,7 +269,7 @@ namespace LanmeVex.ViewModels
                             // current one. First throws if none matches.
                             var contract = Trains.Where(c => c.MinuteNumber == i + 1).First();
                             var e1 = contract.Exercises.First();
-                            if (e1.ExerciseTypeId == 2) //Isometría
+                            if (e1.ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold) //Isometría
                             {
                                 contract.FinishVisibility = true;
                                 // An isometric hold counts up: Duration grows by one for each

@@ -110,7 +110,7 @@ namespace LanmeVex.ViewModels
                 foreach (var item in train.Exercises)
                 {
                     item.Completed = false;
-                    if (item.ExerciseTypeId == 2) //Isometría
+                    if (item.ExerciseTypeId == (int)Enums.TypesExercises.PullUpHold) //Isometría
                     {
                         train.FinishVisibility = false;
                         // The rest lasts as long as the hold counted in the previous set, e.g. 40
